@@ -85,6 +85,7 @@ public class Main : MonoBehaviour {
         this.levelIndex = levelIndex;
         Time.timeScale = 1;
         activeLevel = levels[levelIndex];
+        activeLevel.SetActive(true);
         activeGunScript = activeLevel.GetComponent<Weapon>();
         activeGunScript.SetColorBlue();
     }
