@@ -1,7 +1,8 @@
 // The start: does Unity's part as the host. It builds the scene as its file would, calls Awake then Start
-// on every script, then presses one button a line from standard input, as NGUI's buttons do, and prints
-// the screen after the start and after each button.
+// on every script, lets a frame pass (the user answers the permission prompt), then presses one button a line
+// from standard input, as NGUI's buttons do, and prints the screen after the start and after each button.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -22,10 +23,12 @@ public class Scene
     public SelectLevel selectLevel;
     public UITexture background;
     List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+    List<IEnumerator> coroutines = new List<IEnumerator>();
 
     public Scene(bool denyCamera)
     {
         Application.userAllows = !denyCamera;
+        Application.granted = 0;
         main = Add<Main>("Main");
         main.levels = new GameObject[6];
         for (int i = 0; i < 6; i++)
@@ -58,6 +61,7 @@ public class Scene
         scripts.Add(background.gameObject.AddComponent<WebCamHandler>());
         Call("Awake");
         Call("Start");
+        Frame();
     }
 
     T Add<T>(string name) where T : MonoBehaviour, new()
@@ -70,7 +74,15 @@ public class Scene
     void Call(string message)
     {
         foreach (var script in scripts)
-            script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, null);
+            if (script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, null) is IEnumerator coroutine && coroutine.MoveNext())
+                coroutines.Add(coroutine);
+    }
+
+    // A frame passes: the prompt is answered, and each coroutine whose operation is done goes on.
+    void Frame()
+    {
+        Application.AnswerPrompt();
+        coroutines.RemoveAll(coroutine => (coroutine.Current as AsyncOperation)?.isDone != false && !coroutine.MoveNext());
     }
 
     // Calls the public parameterless method of that name on the first script that has it.

@@ -90,14 +90,33 @@ namespace UnityEngine
         Microphone = 2,
     }
 
+    public class AsyncOperation
+    {
+        public bool isDone;
+    }
+
     public static class Application
     {
         public static bool userAllows = true; // what the user answers to the permission prompt
-        static UserAuthorization granted;
+        public static UserAuthorization granted; // what the user has allowed: nothing on a first launch
+        static UserAuthorization asked;
+        static AsyncOperation prompt;
 
-        public static void RequestUserAuthorization(UserAuthorization mode)
+        // Opens the prompt; the user answers it on a later frame (AnswerPrompt).
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
         {
-            granted = userAllows ? mode : 0;
+            asked = mode;
+            return prompt = new AsyncOperation();
+        }
+
+        // The host calls this between frames.
+        public static void AnswerPrompt()
+        {
+            if (prompt == null)
+                return;
+            granted = userAllows ? asked : 0;
+            prompt.isDone = true;
+            prompt = null;
         }
 
         public static bool HasUserAuthorization(UserAuthorization mode)

@@ -18,6 +18,7 @@ public class JobTests
         return output.ToString();
     }
 
+    // A first launch: the permission prompt is answered a frame after Start.
     [Fact]
     public void CameraPlaysFirstDeviceOnBackground()
     {

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class WebCamHandler : MonoBehaviour {
@@ -22,9 +23,9 @@ public class WebCamHandler : MonoBehaviour {
     }
 
     // Use this for initialization
-    void Start()
+    IEnumerator Start()
     {
-        Application.RequestUserAuthorization(UserAuthorization.WebCam | UserAuthorization.Microphone);
+        yield return Application.RequestUserAuthorization(UserAuthorization.WebCam | UserAuthorization.Microphone);
         if (Application.HasUserAuthorization(UserAuthorization.WebCam | UserAuthorization.Microphone))
         {
             devices = WebCamTexture.devices;
