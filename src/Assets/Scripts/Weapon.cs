@@ -9,12 +9,12 @@ public class Weapon : MonoBehaviour {
     public GameObject blueEffect;
     public GameObject greenEffect;
     public GameObject redEffect;
-    private Main gs;
+    private Main main;
     public UI2DSprite laserSprite;
 
     void Awake()
     {
-        gs = Main.Instance;
+        main = Main.Instance;
     }
 
 	// Use this for initialization
@@ -40,8 +40,8 @@ public class Weapon : MonoBehaviour {
         laserSprite.sprite2D = redSprite;
     }
 
-    public void LaserActive(bool flag)
+    public void LaserActive(bool active)
     {
-        laserSprite.gameObject.SetActive(flag);
+        laserSprite.gameObject.SetActive(active);
     }
 }
